@@ -15,7 +15,7 @@ namespace SecureHandles {
       // Skipping the same instance keeps reset from disposing the string it is about to store.
       if (_old_ptr != _new_ptr) {
         if (_old_ptr != null) {
-          ((IDisposable)_old_ptr).Dispose();
+          _old_ptr.Dispose();
         }
         m_handle = _new_ptr;
       }
@@ -40,7 +40,7 @@ namespace SecureHandles {
       {
         if (m_handle != null)
         {
-          ((IDisposable)m_handle).Dispose();
+          m_handle.Dispose();
         }
       }
     }
