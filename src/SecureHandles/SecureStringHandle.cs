@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.InteropServices;
 using System.Security;
 
 namespace SecureHandles {
@@ -30,10 +29,9 @@ namespace SecureHandles {
       return _old_ptr;
     }
 
-    [return: MarshalAs(UnmanagedType.U1)]
     private bool valid() { return (m_handle != null); }
 
-    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    protected virtual void Dispose(bool disposing)
     {
       // Only the disposing path frees the string.
       if (disposing)
