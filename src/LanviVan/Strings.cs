@@ -19,8 +19,7 @@ namespace LanviVan {
     }
 
     static Strings() {
-      var a = Assembly.GetExecutingAssembly();
-      m_resources = new ResourceManager("JalladorCredentials.Strings", a);
+      m_resources = new ResourceManager("JalladorCredentials.Strings", Assembly.GetExecutingAssembly());
     }
   }
 }
